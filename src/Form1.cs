@@ -817,7 +817,7 @@ namespace quasaRen {
 			if (this.openFileDialog.FileName != "") {
 				this.openLessonFile(this.openFileDialog.FileName);
 				// Audio is looked up in an "audio\" folder next to the chosen lesson file.
-				this.sAudioDirectory = this.openFileDialog.FileName.Substring(1, this.openFileDialog.FileName.LastIndexOf("\\"));
+				this.sAudioDirectory = this.openFileDialog.FileName.Substring(0, this.openFileDialog.FileName.LastIndexOf(System.IO.Path.DirectorySeparatorChar) + 1);
 				this.sAudioDirectory = this.sAudioDirectory + "audio\\";
 				this.bRunning = false;
 				this.pbCheck.Image = this.ilIcons.Images[7];
