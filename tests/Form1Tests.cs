@@ -96,7 +96,7 @@ namespace quasaRen.Tests {
 		private string Sounds(ThreadStart action) {
 			string sLog = Path.Combine(this.sDir, "sounds.log");
 			int saved = dup(2);
-			int fd = open(sLog, 0x241, 420);
+			int fd = open(sLog, 0x241, 420); // O_WRONLY | O_CREAT | O_TRUNC, mode 0644
 			dup2(fd, 2);
 			close(fd);
 			try {
