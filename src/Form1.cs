@@ -809,13 +809,11 @@ namespace quasaRen {
 		}
 
 		/// <summary>
-		/// An empty FileName is treated as cancel. Loading resets the button states so the next
-		/// Check press starts the lesson.
+		/// A cancelled dialog or a lesson that fails to load changes nothing. Loading resets the
+		/// button states so the next Check press starts the lesson.
 		/// </summary>
 		private void pbDisk_OnMouseDown(object sender, System.Windows.Forms.MouseEventArgs e) {
-			this.openFileDialog.ShowDialog();
-			if (this.openFileDialog.FileName != "") {
-				this.openLessonFile(this.openFileDialog.FileName);
+			if (this.openFileDialog.ShowDialog() == System.Windows.Forms.DialogResult.OK && this.openLessonFile(this.openFileDialog.FileName)) {
 				// Audio is looked up in an "audio\" folder next to the chosen lesson file.
 				this.sAudioDirectory = this.openFileDialog.FileName.Substring(0, this.openFileDialog.FileName.LastIndexOf(System.IO.Path.DirectorySeparatorChar) + 1);
 				this.sAudioDirectory = this.sAudioDirectory + "audio\\";
@@ -836,9 +834,10 @@ namespace quasaRen {
 		/// from sItems[1] onward. Other lines are skipped. Entries 1 to 49 are reset to "" first,
 		/// so a shorter lesson does not keep words from an earlier, longer one.
 		/// </summary>
-		private void openLessonFile(string sFileName) {
+		private bool openLessonFile(string sFileName) {
+			System.IO.StreamReader sRead = null;
 			try {
-				System.IO.StreamReader sRead = new System.IO.StreamReader(sFileName);
+				sRead = new System.IO.StreamReader(sFileName);
 				int iSub = 1;
 				string sLine = "";
 				for (int x = 1; x < 50; x++) {
@@ -854,9 +853,13 @@ namespace quasaRen {
 				} while (sRead.Peek() != -1);
 				sRead.Close();
 				this.iSubscript = 1;
-
+				return true;
 			}catch (System.Exception eX) {
+				if (sRead != null) {
+					sRead.Close();
+				}
 				System.Windows.Forms.MessageBox.Show(eX.Message);
+				return false;
 
 			}		
 		}
@@ -1010,16 +1013,16 @@ namespace quasaRen {
 						this.doBoo();
 						// Items are stored as "word|audio", so the text before the first '|' is
 						// the word to show the learner.
-						this.lblHelper.Text = "Incorrect: spell it " + this.sItems[this.iSubscript].Substring(0, this.sItems[this.iSubscript].IndexOf("|")).Trim() + "...";
+						this.lblHelper.Text = "Incorrect: spell it " + this.sItems[this.iSubscript].Split("|".ToCharArray())[0].Trim() + "...";
 						this.iIncorrect++;
 					}
 					this.pbCheck.Image = this.ilIcons.Images[7];
 					this.pbPlay.Visible = false;
 					this.bCheck = false;
 					// sItems is filled from index 1, and unused entries are reset to "" on load,
-					// so an empty next entry marks the end of the lesson.
+					// so an empty next entry, or the array's end, marks the end of the lesson.
 					this.iSubscript++;
-					if (this.sItems[this.iSubscript] == "") {
+					if (this.iSubscript == this.sItems.Length || this.sItems[this.iSubscript] == "") {
 						//...game over time
 						this.doEnd();
 					}

@@ -170,6 +170,9 @@ namespace quasaRen.Tests {
 			Assert.IsTrue(this.Ctl("pbCheck").Visible);
 			Assert.IsTrue(this.Ctl("pbStop").Visible);
 			Assert.AreEqual("Ready...", this.Ctl("lblHelper").Text);
+			this.Check();
+			this.Answer("Cancel", delegate { this.Tap("pbDisk_OnMouseDown", "pbDisk", 0, 0); });
+			Assert.AreEqual("Listen carefully...", this.Ctl("lblHelper").Text);
 		}
 
 		[Test]
@@ -272,6 +275,20 @@ namespace quasaRen.Tests {
 			StringAssert.Contains(this.Audio("wrong.wav"), this.Sounds(delegate { this.Check(); }));
 			Assert.AreEqual("Incorrect: spell it dog...", this.Ctl("lblHelper").Text);
 			Assert.AreEqual(1, this.Field("iIncorrect"));
+			Assert.AreEqual(0, this.Ctl("pnlStats").Left);
+		}
+
+		[Test]
+		public void Check_ALessonOf49WordsEndsAtItsLastWord() {
+			string[] sWords = new string[49];
+			for (int i = 0; i < 49; i++) sWords[i] = "cat";
+			this.OpenLesson(sWords);
+			this.Check();
+			for (int i = 1; i < 49; i++) {
+				this.Check();
+				this.Check();
+			}
+			this.Check();
 			Assert.AreEqual(0, this.Ctl("pnlStats").Left);
 		}
 
