@@ -609,34 +609,34 @@ namespace quasaRen {
 				x = 8;
 			if (xCoord > 185 && xCoord < 208)
 				x = 9;
-			if (y == 1 && x == 1) this.setBoudingBox(16, 160, "A");
-			if (y == 1 && x == 2) this.setBoudingBox(39, 160, "B");
-			if (y == 1 && x == 3) this.setBoudingBox(62, 160, "C");
-			if (y == 1 && x == 4) this.setBoudingBox(85, 160, "D");
-			if (y == 1 && x == 5) this.setBoudingBox(108, 160, "E");
-			if (y == 1 && x == 6) this.setBoudingBox(131, 160, "F");
-			if (y == 1 && x == 7) this.setBoudingBox(154, 160, "G");
-			if (y == 1 && x == 8) this.setBoudingBox(177, 160, "H");
-			if (y == 1 && x == 9) this.setBoudingBox(200, 160, "I");
+			if (y == 1 && x == 1) this.setBoundingBox(16, 160, "A");
+			if (y == 1 && x == 2) this.setBoundingBox(39, 160, "B");
+			if (y == 1 && x == 3) this.setBoundingBox(62, 160, "C");
+			if (y == 1 && x == 4) this.setBoundingBox(85, 160, "D");
+			if (y == 1 && x == 5) this.setBoundingBox(108, 160, "E");
+			if (y == 1 && x == 6) this.setBoundingBox(131, 160, "F");
+			if (y == 1 && x == 7) this.setBoundingBox(154, 160, "G");
+			if (y == 1 && x == 8) this.setBoundingBox(177, 160, "H");
+			if (y == 1 && x == 9) this.setBoundingBox(200, 160, "I");
 
-			if (y == 2 && x == 1) this.setBoudingBox(16, 182, "J");
-			if (y == 2 && x == 2) this.setBoudingBox(39, 182, "K");
-			if (y == 2 && x == 3) this.setBoudingBox(62, 182, "L");
-			if (y == 2 && x == 4) this.setBoudingBox(85, 182, "M");
-			if (y == 2 && x == 5) this.setBoudingBox(108, 182, "N");
-			if (y == 2 && x == 6) this.setBoudingBox(131, 182, "O");
-			if (y == 2 && x == 7) this.setBoudingBox(154, 182, "P");
-			if (y == 2 && x == 8) this.setBoudingBox(177, 182, "Q");
-			if (y == 2 && x == 9) this.setBoudingBox(200, 182, "R");
+			if (y == 2 && x == 1) this.setBoundingBox(16, 182, "J");
+			if (y == 2 && x == 2) this.setBoundingBox(39, 182, "K");
+			if (y == 2 && x == 3) this.setBoundingBox(62, 182, "L");
+			if (y == 2 && x == 4) this.setBoundingBox(85, 182, "M");
+			if (y == 2 && x == 5) this.setBoundingBox(108, 182, "N");
+			if (y == 2 && x == 6) this.setBoundingBox(131, 182, "O");
+			if (y == 2 && x == 7) this.setBoundingBox(154, 182, "P");
+			if (y == 2 && x == 8) this.setBoundingBox(177, 182, "Q");
+			if (y == 2 && x == 9) this.setBoundingBox(200, 182, "R");
 
-			if (y == 3 && x == 1) this.setBoudingBox(16, 204, "S");
-			if (y == 3 && x == 2) this.setBoudingBox(39, 204, "T");
-			if (y == 3 && x == 3) this.setBoudingBox(62, 204, "U");
-			if (y == 3 && x == 4) this.setBoudingBox(85, 204, "V");
-			if (y == 3 && x == 5) this.setBoudingBox(108, 204, "W");
-			if (y == 3 && x == 6) this.setBoudingBox(131, 204, "X");
-			if (y == 3 && x == 7) this.setBoudingBox(154, 204, "Y");
-			if (y == 3 && x == 8) this.setBoudingBox(177, 204, "Z");
+			if (y == 3 && x == 1) this.setBoundingBox(16, 204, "S");
+			if (y == 3 && x == 2) this.setBoundingBox(39, 204, "T");
+			if (y == 3 && x == 3) this.setBoundingBox(62, 204, "U");
+			if (y == 3 && x == 4) this.setBoundingBox(85, 204, "V");
+			if (y == 3 && x == 5) this.setBoundingBox(108, 204, "W");
+			if (y == 3 && x == 6) this.setBoundingBox(131, 204, "X");
+			if (y == 3 && x == 7) this.setBoundingBox(154, 204, "Y");
+			if (y == 3 && x == 8) this.setBoundingBox(177, 204, "Z");
 			// Moving right slides the word panel 22 pixels left so the next slot sits under the
 			// red bar. It stops at the last letter of the word.
 			if (y == 4 && x == 8) {
@@ -644,7 +644,7 @@ namespace quasaRen {
 					this.moveLetterBox(-22, 177, 226);
 					iWordPosition++;
 				} 
-				this.setBoudingBox(177, 226, "");
+				this.setBoundingBox(177, 226, "");
 			}
 
 			// Moving left slides the panel back 22 pixels. It stops at slot 1.
@@ -653,7 +653,7 @@ namespace quasaRen {
 					this.moveLetterBox(22, 200, 226);
 					iWordPosition--;
 				}
-				this.setBoudingBox(200, 226, "");
+				this.setBoundingBox(200, 226, "");
 			}
 		}
 
@@ -701,7 +701,7 @@ namespace quasaRen {
 		/// case into the current slot and then steps the cursor forward. The edges are hidden again
 		/// on MouseUp.
 		/// </summary>
-		private void setBoudingBox(int xCoord, int yCoord, string sTmpLetter) {
+		private void setBoundingBox(int xCoord, int yCoord, string sTmpLetter) {
 			this.pbLeft.Top = yCoord;
 			this.pbLeft.Left = xCoord;
 			this.pbLeft.Visible = true;
