@@ -791,11 +791,11 @@ namespace quasaRen {
 			try {
 				this.lblHelper.Text = "Listen carefully...";
 				this.pbPlay.Image = this.ilIcons.Images[2];
-				// params0[1] is the audio name after the '|'. An item without one throws, and the
+				// sParts[1] is the audio name after the '|'. An item without one throws, and the
 				// empty catch leaves the word silent.
-				string[] params0 = this.sItems[this.iSubscript].Split("|".ToCharArray());
+				string[] sParts = this.sItems[this.iSubscript].Split("|".ToCharArray());
 				soundThread ex = new soundThread();
-				ex.setPath(this.sAudioDirectory, params0[1]);
+				ex.setPath(this.sAudioDirectory, sParts[1]);
 				// Playback runs on its own thread, so the form keeps handling taps while the word
 				// is spoken.
 				System.Threading.Thread demo = new System.Threading.Thread(new System.Threading.ThreadStart(ex.run));
@@ -945,8 +945,8 @@ namespace quasaRen {
 			for (x = 1; x < this.sWord.Length; x++) {
 				this.sWord[x] = "";
 			}
-			string[] params0 = this.sItems[this.iSubscript].Split("|".ToCharArray());
-			string sLoadWord = params0[0].Trim();
+			string[] sParts = this.sItems[this.iSubscript].Split("|".ToCharArray());
+			string sLoadWord = sParts[0].Trim();
 			for (x = 0; x < sLoadWord.Length; x++) {
 				this.sWord[x] = sLoadWord.Substring(x,1);
 			}
