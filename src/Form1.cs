@@ -794,12 +794,12 @@ namespace quasaRen {
 				// sParts[1] is the audio name after the '|'. An item without one throws, and the
 				// empty catch leaves the word silent.
 				string[] sParts = this.sItems[this.iSubscript].Split("|".ToCharArray());
-				soundThread ex = new soundThread();
-				ex.setPath(this.sAudioDirectory, sParts[1]);
+				soundThread player = new soundThread();
+				player.setPath(this.sAudioDirectory, sParts[1]);
 				// Playback runs on its own thread, so the form keeps handling taps while the word
 				// is spoken.
-				System.Threading.Thread demo = new System.Threading.Thread(new System.Threading.ThreadStart(ex.run));
-				demo.Start();
+				System.Threading.Thread playThread = new System.Threading.Thread(new System.Threading.ThreadStart(player.run));
+				playThread.Start();
 			} catch {
 			}
 		}
