@@ -975,35 +975,35 @@ namespace quasaRen {
 				this.doPlayItem();
 			}else  {
 				if (this.bCheck) {
-					int iCorrect = 0;
+					int iLettersCorrect = 0;
 					// Compares the typed slots against the word one letter at a time, zero-based
 					// sWord index x against label x+1. The answer counts as right only if every
 					// one of the iWordLength letters matches, ignoring case.
 					for (int x = 0; x <= this.iWordLength-1; x++) {
 						switch (x) {
-							case 0:if (this.sWord[x].ToLower() == this.lbl1.Text.ToLower()) {iCorrect++;} break;
-							case 1:if (this.sWord[x].ToLower() == this.lbl2.Text.ToLower()) {iCorrect++;} break;
-							case 2:if (this.sWord[x].ToLower() == this.lbl3.Text.ToLower()) {iCorrect++;} break;
-							case 3:if (this.sWord[x].ToLower() == this.lbl4.Text.ToLower()) {iCorrect++;} break;
-							case 4:if (this.sWord[x].ToLower() == this.lbl5.Text.ToLower()) {iCorrect++;} break;
-							case 5:if (this.sWord[x].ToLower() == this.lbl6.Text.ToLower()) {iCorrect++;} break;
-							case 6:if (this.sWord[x].ToLower() == this.lbl7.Text.ToLower()) {iCorrect++;} break;
-							case 7:if (this.sWord[x].ToLower() == this.lbl8.Text.ToLower()) {iCorrect++;} break;
-							case 8:if (this.sWord[x].ToLower() == this.lbl9.Text.ToLower()) {iCorrect++;} break;
-							case 9:if (this.sWord[x].ToLower() == this.lbl10.Text.ToLower()) {iCorrect++;} break;
-							case 10:if (this.sWord[x].ToLower() == this.lbl11.Text.ToLower()) {iCorrect++;} break;
-							case 11:if (this.sWord[x].ToLower() == this.lbl12.Text.ToLower()) {iCorrect++;} break;
-							case 12:if (this.sWord[x].ToLower() == this.lbl13.Text.ToLower()) {iCorrect++;} break;
-							case 13:if (this.sWord[x].ToLower() == this.lbl14.Text.ToLower()) {iCorrect++;} break;
-							case 14:if (this.sWord[x].ToLower() == this.lbl15.Text.ToLower()) {iCorrect++;} break;
-							case 15:if (this.sWord[x].ToLower() == this.lbl16.Text.ToLower()) {iCorrect++;} break;
-							case 16:if (this.sWord[x].ToLower() == this.lbl17.Text.ToLower()) {iCorrect++;} break;
-							case 17:if (this.sWord[x].ToLower() == this.lbl18.Text.ToLower()) {iCorrect++;} break;
-							case 18:if (this.sWord[x].ToLower() == this.lbl19.Text.ToLower()) {iCorrect++;} break;
-							case 19:if (this.sWord[x].ToLower() == this.lbl20.Text.ToLower()) {iCorrect++;} break;
+							case 0:if (this.sWord[x].ToLower() == this.lbl1.Text.ToLower()) {iLettersCorrect++;} break;
+							case 1:if (this.sWord[x].ToLower() == this.lbl2.Text.ToLower()) {iLettersCorrect++;} break;
+							case 2:if (this.sWord[x].ToLower() == this.lbl3.Text.ToLower()) {iLettersCorrect++;} break;
+							case 3:if (this.sWord[x].ToLower() == this.lbl4.Text.ToLower()) {iLettersCorrect++;} break;
+							case 4:if (this.sWord[x].ToLower() == this.lbl5.Text.ToLower()) {iLettersCorrect++;} break;
+							case 5:if (this.sWord[x].ToLower() == this.lbl6.Text.ToLower()) {iLettersCorrect++;} break;
+							case 6:if (this.sWord[x].ToLower() == this.lbl7.Text.ToLower()) {iLettersCorrect++;} break;
+							case 7:if (this.sWord[x].ToLower() == this.lbl8.Text.ToLower()) {iLettersCorrect++;} break;
+							case 8:if (this.sWord[x].ToLower() == this.lbl9.Text.ToLower()) {iLettersCorrect++;} break;
+							case 9:if (this.sWord[x].ToLower() == this.lbl10.Text.ToLower()) {iLettersCorrect++;} break;
+							case 10:if (this.sWord[x].ToLower() == this.lbl11.Text.ToLower()) {iLettersCorrect++;} break;
+							case 11:if (this.sWord[x].ToLower() == this.lbl12.Text.ToLower()) {iLettersCorrect++;} break;
+							case 12:if (this.sWord[x].ToLower() == this.lbl13.Text.ToLower()) {iLettersCorrect++;} break;
+							case 13:if (this.sWord[x].ToLower() == this.lbl14.Text.ToLower()) {iLettersCorrect++;} break;
+							case 14:if (this.sWord[x].ToLower() == this.lbl15.Text.ToLower()) {iLettersCorrect++;} break;
+							case 15:if (this.sWord[x].ToLower() == this.lbl16.Text.ToLower()) {iLettersCorrect++;} break;
+							case 16:if (this.sWord[x].ToLower() == this.lbl17.Text.ToLower()) {iLettersCorrect++;} break;
+							case 17:if (this.sWord[x].ToLower() == this.lbl18.Text.ToLower()) {iLettersCorrect++;} break;
+							case 18:if (this.sWord[x].ToLower() == this.lbl19.Text.ToLower()) {iLettersCorrect++;} break;
+							case 19:if (this.sWord[x].ToLower() == this.lbl20.Text.ToLower()) {iLettersCorrect++;} break;
 						}
 					}
-					if (iCorrect == this.iWordLength) {
+					if (iLettersCorrect == this.iWordLength) {
 						//play correct sound
 						this.doCheer();
 						this.lblHelper.Text = "Correct! ";
