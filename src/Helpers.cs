@@ -50,12 +50,12 @@ namespace quasaRen
 
     public class soundThread
     {
-        string sFile, sWord;
+        string sAudioDirectory, sWordFile;
 
-        public void setPath(string sFullPath, string sWordFile)
+        public void setPath(string sAudioDirectory, string sWordFile)
         {
-            sFile = sFullPath;
-            sWord = sWordFile;
+            this.sAudioDirectory = sAudioDirectory;
+            this.sWordFile = sWordFile;
         }
 
         public void run()
@@ -66,29 +66,29 @@ namespace quasaRen
 
             // Intro and word play one after the other because each Play call blocks. Swapping
             // these calls reverses the spoken order.
-            Sound.Play(sFile + "\\intro.wav");
+            Sound.Play(sAudioDirectory + "\\intro.wav");
 
-            // sWord is appended with no separator, unlike the intro path, so it must begin with
+            // sWordFile is appended with no separator, unlike the intro path, so it must begin with
             // its own backslash.
-            Sound.Play(sFile + sWord);
+            Sound.Play(sAudioDirectory + sWordFile);
 
 
         }
         /// <summary>
-        /// Plays whichever file setPath last stored in sWord, so the caller sets the feedback file
+        /// Plays whichever file setPath last stored in sWordFile, so the caller sets the feedback file
         /// first.
         /// </summary>
         public void cheer()
         {
             System.Threading.Thread.Sleep(500);
-            Sound.Play(sFile + sWord);
+            Sound.Play(sAudioDirectory + sWordFile);
 
         }
 
         public void boo()
         {
             System.Threading.Thread.Sleep(500);
-            Sound.Play(sFile + sWord);
+            Sound.Play(sAudioDirectory + sWordFile);
 
         }
 
