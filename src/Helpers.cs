@@ -43,7 +43,7 @@ namespace quasaRen
         {
             // Without SND_ASYNC this call blocks until playback ends, and SND_NOSTOP leaves any
             // sound already playing uninterrupted. The returned success flag is ignored.
-            Helpers.PlaySound(strFileName, (IntPtr)0, Helpers.PlaySoundFlags.SND_NOSTOP | Helpers.PlaySoundFlags.SND_FILENAME);
+            Helpers.PlaySound(strFileName, IntPtr.Zero, Helpers.PlaySoundFlags.SND_NOSTOP | Helpers.PlaySoundFlags.SND_FILENAME);
 
         }
     }
